@@ -20,7 +20,7 @@ using Google.Ads.Mediation.Admob;
 using Newtonsoft.Json;
 
 namespace WordSearch.Activities {
-	[Activity (Label = "PuzzleMenuActivity", ScreenOrientation=ScreenOrientation.Portrait)]			
+	[Activity (Label = "PuzzleMenuActivity", MainLauncher = true, ScreenOrientation=ScreenOrientation.Portrait)]			
 	public class PuzzleMenuActivity : Activity
 	{
 
