@@ -28,7 +28,7 @@ namespace AndroidHost
 
         public static string DataDir { get; private set; }
         public static string PackageName { get; private set; }
-        public static readonly List<Activity> Stack = new List<Activity>();
+        static readonly List<Activity> Stack = new List<Activity>();
         public static Activity Top => Stack.Count > 0 ? Stack[Stack.Count - 1] : null;
         public static readonly List<string> LogLines = new List<string>();
         public static readonly List<string> Toasts = new List<string>();
