@@ -38,6 +38,8 @@ namespace AndroidHost
         static readonly ConcurrentQueue<Action> queue = new ConcurrentQueue<Action>();
         static Assembly app;
         static Type resource;
+        static Dictionary<int, string> resourceNames;
+        static List<Type> viewTypes;
         static string resourceDir;
         static int logShown;
 
@@ -46,6 +48,8 @@ namespace AndroidHost
         {
             app = appAssembly;
             resource = app.GetTypes().First(t => t.Name == "Resource" && t.GetNestedType("Layout") != null);
+            resourceNames = resource.GetNestedTypes().SelectMany(kind => kind.GetFields()).ToDictionary(f => (int)f.GetValue(null), f => f.Name);
+            viewTypes = typeof(View).Assembly.GetTypes().Concat(app.GetTypes()).Where(t => typeof(View).IsAssignableFrom(t)).ToList();
             string dir = Path.GetDirectoryName(app.Location);
             resourceDir = Path.Combine(dir, "Resources");
             PackageName = XDocument.Load(Path.Combine(dir, "AndroidManifest.xml")).Root.Attribute("package").Value;
@@ -190,14 +194,8 @@ namespace AndroidHost
         internal static int ResourceId(string kind, string name) =>
             (int?)resource.GetNestedType(kind)?.GetField(name)?.GetValue(null) ?? throw new ArgumentException("no resource " + kind + "." + name);
 
-        internal static string ResourceName(int id)
-        {
-            foreach (Type kind in resource.GetNestedTypes())
-                foreach (FieldInfo field in kind.GetFields())
-                    if ((int)field.GetValue(null) == id)
-                        return field.Name;
-            throw new ArgumentException("no resource 0x" + id.ToString("x"));
-        }
+        internal static string ResourceName(int id) =>
+            resourceNames.TryGetValue(id, out string name) ? name : throw new ArgumentException("no resource 0x" + id.ToString("x"));
 
         internal static string DrawableName(string name)
         {
@@ -217,9 +215,8 @@ namespace AndroidHost
         {
             string name = element.Name.LocalName;
             string last = name.Substring(name.LastIndexOf('.') + 1);
-            var views = typeof(View).Assembly.GetTypes().Concat(app.GetTypes()).Where(t => typeof(View).IsAssignableFrom(t));
-            Type type = views.FirstOrDefault(t => string.Equals(t.FullName, name, StringComparison.OrdinalIgnoreCase))
-                ?? views.FirstOrDefault(t => t.Name == last) ?? throw new InvalidOperationException("Error inflating class " + name);
+            Type type = viewTypes.FirstOrDefault(t => string.Equals(t.FullName, name, StringComparison.OrdinalIgnoreCase))
+                ?? viewTypes.FirstOrDefault(t => t.Name == last) ?? throw new InvalidOperationException("Error inflating class " + name);
             var view = (View)Activator.CreateInstance(type, context, new AttributeSet(element));
             string id = (string)element.Attribute(XName.Get("id", AndroidNs));
             if (id != null)
