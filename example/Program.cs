@@ -4,7 +4,7 @@ using System;
 using System.Globalization;
 using AndroidHost;
 
-const string Commands = "commands: tap ID | item ID N | swipe ID X1 Y1 X2 Y2 | menu ID | up | back | dialog | wait S | screen";
+const string Commands = "commands: tap ID | item ID N | swipe ID X1 Y1 X2 Y2 | menu ID | up | back | dialog | rotate | wait S | screen";
 
 Device.Start(typeof(WordSearch.Activities.PuzzleMenuActivity).Assembly, args.Length > 0 ? args[0] : null);
 Console.WriteLine("data folder: " + Device.DataDir);
@@ -30,6 +30,7 @@ while (Device.Top != null && (line = Console.ReadLine()) != null)
             case "up": Device.Up(); break;
             case "back": Device.Back(); break;
             case "dialog": Device.PressDialog(); break;
+            case "rotate": Device.Rotate(); break;
             case "wait": Device.Wait(number(1)); break;
             case "screen": Device.Run(); break;
             default: Console.WriteLine(Commands); continue;

@@ -171,6 +171,21 @@ namespace AndroidHost
             Run();
         }
 
+        /// <summary>Turns the device: an activity not held in portrait is made again, as on a configuration change.</summary>
+        public static void Rotate()
+        {
+            Activity old = Top ?? throw new ArgumentException("the app has closed");
+            if (old.GetType().GetCustomAttribute<ActivityAttribute>()?.ScreenOrientation == Android.Content.PM.ScreenOrientation.Portrait)
+                return;
+            old.Pause();
+            var activity = (Activity)Activator.CreateInstance(old.GetType());
+            Stack[Stack.Count - 1] = activity;
+            Dialog = null;
+            activity.Create();
+            activity.Resume();
+            Run();
+        }
+
         public static void Wait(double seconds)
         {
             Thread.Sleep(TimeSpan.FromSeconds(seconds));

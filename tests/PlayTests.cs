@@ -58,5 +58,21 @@ namespace WordSearch.Tests
             Device.PressDialog();
             Assert.IsType<PuzzleMenuActivity>(Device.Top);
         }
+
+        [Fact]
+        public void TurningTheDeviceMidGameKeepsTheWordsLeft()
+        {
+            App.Launch();
+            Device.Item("rv", 1);
+            List<WordObject> words = GlobalItems.Board.WordObjects;
+            App.Swipe(words[0], words[0].Word.Length);
+
+            Device.Rotate();
+            Assert.Equal("There are 5 words hidden", App.Text(Resource.Id.tvWordCount));
+            foreach (WordObject wo in words.GetRange(1, words.Count - 1))
+                App.Swipe(wo, wo.Word.Length);
+            Assert.Equal("All done!", App.Text(Resource.Id.tvWordCount));
+            Assert.Equal("Great job!", Device.Dialog.Title);
+        }
     }
 }

@@ -87,7 +87,8 @@ namespace WordSearch.Activities
             _tvTimer = FindViewById<TextView>(Resource.Id.tvTimer);
             _tvCanYouFind = FindViewById<TextView>(Resource.Id.tvCanYouFind);
 
-            WordCount = GlobalItems.Board.WordObjects.Count;
+            // Words found before the activity was made again, e.g. on rotation, are not counted.
+            WordCount = GlobalItems.Board.WordObjects.FindAll(wo => !wo.Found).Count;
             _tvWordCount.Text = "There are " + WordCount.ToString() + " words hidden";
 
 
@@ -169,7 +170,9 @@ namespace WordSearch.Activities
             // Start the timer
             if (playTimer != null)
             {
-                playTimer.Start();
+                // A finished puzzle keeps its time.
+                if (WordCount > 0)
+                    playTimer.Start();
             }
             else
             {
@@ -220,7 +223,7 @@ namespace WordSearch.Activities
         {
             // The timer ticks every 250 ms, so four ticks make one second; the label only
             // refreshes on whole seconds, e.g. QSeconds 300 gives 75 s, shown as "01:15".
-            QSeconds++;
+            System.Threading.Interlocked.Increment(ref QSeconds);
             if ((QSeconds % 4) == 0)
             {
                 int seconds = QSeconds / 4;
@@ -243,7 +246,7 @@ namespace WordSearch.Activities
 
             woa.NotifyItemUpdated(woea.WO);
 
-            // WordCount starts at the number of board words, so this assumes OnWordFound fires
+            // WordCount starts at the number of words left to find, so this assumes OnWordFound fires
             // once per word; the messages step down from "N more" to "All done!" at zero.
             WordCount--;
             if (WordCount > 3)
@@ -371,7 +374,7 @@ namespace WordSearch.Activities
                 case Resource.Id.action_hint:
                     {
                         if (_lv.ShowHint())
-                            QSeconds = QSeconds + 80;  // Add 20 secs penalty to player's score
+                            System.Threading.Interlocked.Add(ref QSeconds, 80);  // Add 20 secs penalty to player's score
 
                         returnvalue = true;
                     }
