@@ -178,11 +178,9 @@ namespace AndroidHost
             if (old.GetType().GetCustomAttribute<ActivityAttribute>()?.ScreenOrientation == Android.Content.PM.ScreenOrientation.Portrait)
                 return;
             old.Pause();
-            var activity = (Activity)Activator.CreateInstance(old.GetType());
-            Stack[Stack.Count - 1] = activity;
+            Stack.Remove(old);
             Dialog = null;
-            activity.Create();
-            activity.Resume();
+            Open(old.GetType());
             Run();
         }
 
