@@ -62,6 +62,7 @@ namespace Android.Support.V7.Widget
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
+        public const int Horizontal = 0;
         public LinearLayoutManager(Context context) { }
         public LinearLayoutManager(Context context, int orientation, bool reverseLayout) { }
     }

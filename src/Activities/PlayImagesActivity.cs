@@ -59,7 +59,7 @@ namespace WordSearch.Activities
                 if (view.GetType() == typeof(TextView))
                 {
                     // On the header menu do not go off page
-                    TextView Tab = (TextView)view as TextView;
+                    TextView Tab = (TextView)view;
                     Tab.SetTextSize(ComplexUnitType.Sp, 24);
                     if (GlobalItems.tfGravityBold != null)
                         Tab.SetTypeface(GlobalItems.tfGravityBold, Android.Graphics.TypefaceStyle.Normal);
@@ -74,8 +74,8 @@ namespace WordSearch.Activities
 
             // Setup the recycler view.
             _rv = FindViewById<RecyclerView>(Resource.Id.rv);
-            // Orientation 0 is horizontal, so the word pictures scroll in a single row.
-            _rvLayoutManager = new LinearLayoutManager(this, 0, false);
+            // The word pictures scroll in a single row.
+            _rvLayoutManager = new LinearLayoutManager(this, LinearLayoutManager.Horizontal, false);
             _rv.SetLayoutManager(_rvLayoutManager);
             _rv.SetAdapter(woa);
 
